@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using Assets.Source.DataControl.Base;
+using Assets.Source.Vehicles.TrafficCars;
+using UnityEngine;
+
+namespace Assets.Source.DataControl.Traffic  {
+    
+    /// <summary>
+    /// Pool of traffic car prefabs to pick from at random.
+    /// </summary>
+    public class TrafficResourcesContainer : BaseDataContainer {
+		
+        public static TrafficResourcesContainer instance;
+        public List<TrafficCar> trafficCars = new List<TrafficCar>();
+
+
+
+        public TrafficCar getRandomTrafficCar()
+        {
+            // Cast to byte, so the count is taken modulo 256. An empty list makes the index access
+            // throw.
+            byte val = (byte) trafficCars.Count;
+            // The int overload excludes its upper bound, so every index from 0 to Count-1 can be
+            // picked.
+            byte randomVal = (byte) UnityEngine.Random.Range(0, val);
+
+            TrafficCar car = trafficCars[randomVal];
+            return car;
+        }
+
+        /// <summary>
+        ///     Sets singleton and does additional setup's.
+        /// </summary>
+        public override void initializeContainer()
+        {
+            instance = this;
+        }
+    }
+}
