@@ -138,11 +138,11 @@ namespace Assets.Source.DataControl.GameData
             switch (worldType)
             {
                 case GameDataContainer.WORLD_TYPE.WORLD_A:
-                    // The int overload of Random.Range excludes its upper bound, and it throws
-                    // nothing on an empty array until the index is used.
-                    return tilesWorldA_Prefabs[Random.Range(0, tilesWorldA_Prefabs.Length - 1)];
+                    // The int overload of Random.Range excludes its upper bound, so passing Length
+                    // lets every prefab be picked; an empty array throws only when the index is used.
+                    return tilesWorldA_Prefabs[Random.Range(0, tilesWorldA_Prefabs.Length)];
                 case GameDataContainer.WORLD_TYPE.WORLD_B:
-                    return tilesWorldB_Prefabs[Random.Range(0, tilesWorldB_Prefabs.Length - 1)];
+                    return tilesWorldB_Prefabs[Random.Range(0, tilesWorldB_Prefabs.Length)];
                 
             }
 

@@ -1,7 +1,4 @@
 using Assets.Source.DataControl.Base;
-using Assets.Source.Economy;
-using Assets.Source.UI.Panels;
-using Assets.Source.UI.Panels.Base;
 using Assets.Source.Utilities;
 using UnityEngine;
 #pragma warning disable 414

@@ -3,10 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Assets.Source.DataControl.Base;
 using UnityEngine;
-using UnityEngine.UI;
-using BayatGames.SaveGameFree;
-using BayatGames.SaveGameFree.Examples;
-using BayatGames.SaveGameFree.Serializers;
 
 
 

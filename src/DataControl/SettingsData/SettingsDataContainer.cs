@@ -1,8 +1,6 @@
 using System.Security.AccessControl;
 using Assets.Source.DataControl.Base;
 using Assets.Source.InputControl.Base;
-using Assets.Source.UI.Panels;
-using BayatGames.SaveGameFree;
 using TrafficRacerUtility;
 using UnityEngine;
 #pragma warning disable 414

@@ -1,5 +1,4 @@
 using Assets.Source.DataControl.GamePreferences;
-using Assets.Source.UI;
 using Assets.Source.Utilities;
 using Assets.Source.Vehicles.Components;
 using UnityEngine;
