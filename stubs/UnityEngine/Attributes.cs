@@ -1,5 +1,5 @@
 // A stand-in for the Unity engine, not the engine: the attributes that src/ puts on its classes
-// and fields. They only mark; there is no inspector or editor.
+// and fields. They only mark; there is no inspector or editor to read them.
 using System;
 
 namespace UnityEngine
@@ -10,23 +10,15 @@ namespace UnityEngine
 
     public class HeaderAttribute : PropertyAttribute
     {
-        public readonly string header;
-
         public HeaderAttribute(string header)
         {
-            this.header = header;
         }
     }
 
     public class RangeAttribute : PropertyAttribute
     {
-        public readonly float min;
-        public readonly float max;
-
         public RangeAttribute(float min, float max)
         {
-            this.min = min;
-            this.max = max;
         }
     }
 
@@ -40,11 +32,8 @@ namespace UnityEngine
 
     public class RequireComponent : Attribute
     {
-        public readonly Type requiredComponent;
-
         public RequireComponent(Type requiredComponent)
         {
-            this.requiredComponent = requiredComponent;
         }
     }
 }
