@@ -102,6 +102,7 @@ namespace Example
             }
 
             dataMaster.OnDisable();
+            raceMaster.OnDestroy();
 
             Console.WriteLine("Game type: " + gameType + ", real driving speed: " + speed);
             Console.WriteLine("Forward spawn point: " + forwardSpawnPoint.direction);

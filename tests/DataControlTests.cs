@@ -64,25 +64,34 @@ namespace Assets.Source.Tests
         }
 
         [Fact]
-        public void ProfileLoadWithNoFileOrAnUnreadableFileWritesAFreshFileFromTheCurrentValues()
+        public void ProfileLoadWithNoFileWritesAFreshFileFromTheCurrentValues()
         {
-            foreach (bool unreadable in new[] { false, true })
+            string file = playInTempFolder();
+            var profile = add<ProfileDataContainer>();
+            profile.highestScoreOneWay = 900;
+            string report = log(() => startData(GameDataContainer.GAME_TYPE.ONE_WAY, profile).OnEnable());
+
+            Assert.Contains("[Create report]", report);
+            var written = DataSerializer.ReadFromBinaryFile<ProfileDataObject>(file);
+            Assert.Equal(300, written.cash);
+            Assert.Equal(900, written.highestScoreOneWay);
+        }
+
+        [Fact]
+        public void UnreadableProfileFileIsLoggedAndNeverOverwritten()
+        {
+            string file = playInTempFolder();
+            File.WriteAllText(file, "not a profile");
+            var dataMaster = startData(GameDataContainer.GAME_TYPE.ONE_WAY, add<ProfileDataContainer>());
+
+            string report = log(() =>
             {
-                string file = playInTempFolder();
-                if (unreadable)
-                {
-                    File.WriteAllText(file, "not a profile");
-                }
+                dataMaster.OnEnable();
+                dataMaster.OnDisable();
+            });
 
-                var profile = add<ProfileDataContainer>();
-                profile.highestScoreOneWay = 900;
-                string report = log(() => startData(GameDataContainer.GAME_TYPE.ONE_WAY, profile).OnEnable());
-
-                Assert.Contains("[Create report]", report);
-                var written = DataSerializer.ReadFromBinaryFile<ProfileDataObject>(file);
-                Assert.Equal(300, written.cash);
-                Assert.Equal(900, written.highestScoreOneWay);
-            }
+            Assert.Contains("Error: [Load report] could not read profile data", report);
+            Assert.Equal("not a profile", File.ReadAllText(file));
         }
 
         [Fact]

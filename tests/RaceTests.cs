@@ -53,6 +53,18 @@ namespace Assets.Source.Tests
         }
 
         [Fact]
+        public void TrackersOfADestroyedRaceStopListening()
+        {
+            var raceMaster = startRace(GameDataContainer.GAME_TYPE.TWO_WAYS, 80f);
+            var trigger = add<OppositeDirectionTrigger>();
+            raceMaster.OnDestroy();
+
+            trigger.OnTriggerEnter(raceMaster.playerCarReference.GetComponent<BoxCollider>());
+
+            Assert.False(raceMaster.OppositeDirectionTracker.IsEnabled);
+        }
+
+        [Fact]
         public void TrackersStopScoringBelowTheirSpeedThresholds()
         {
             var raceMaster = startRace(GameDataContainer.GAME_TYPE.TWO_WAYS, 59f);

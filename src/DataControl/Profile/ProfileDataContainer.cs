@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Assets.Source.DataControl.Base;
 using TrafficRacerUtility;
 using UnityEngine;
@@ -21,10 +22,12 @@ namespace Assets.Source.DataControl.Profile
         public int highestScoreTwoWays;
 
         /// <summary>
-        /// 300 is the starting cash when no save file can be read, because createContainerData
+        /// 300 is the starting cash when there is no save file, because createContainerData
         /// writes the current field values.
         /// </summary>
         public int userCash = 300;
+
+        private bool _isLoadFailed;
 
         public int getUserCash()
         {
@@ -82,6 +85,12 @@ namespace Assets.Source.DataControl.Profile
         /// </summary>
         public override void saveContainer()
         {
+            // A save file that could not be read is kept as it is.
+            if (_isLoadFailed)
+            {
+                return;
+            }
+
             // Field order is cash, one-way best, two-way best. It must match the loader's reads.
             var profileDataObject = new ProfileDataObject(userCash, highestScoreOneWay, highestScoreTwoWays);
 
@@ -102,8 +111,9 @@ namespace Assets.Source.DataControl.Profile
         /// </summary>
         public override void loadContainer()
         {
-            // Any exception, such as a missing or unreadable file, falls back to writing a fresh
-            // file from the current values.
+            _isLoadFailed = false;
+            // A missing file falls back to writing a fresh file from the current values; an
+            // unreadable one is logged and kept, and nothing is saved over it.
             try
             {
                 ProfileDataObject profileDataObject;
@@ -125,9 +135,14 @@ namespace Assets.Source.DataControl.Profile
 
                 Debug.Log("<color=orange>" + "[Load report] loaded " + "<b>" + "profile" + "</b>" + " data</color>" + "\n" + "path: " + completePath);
             }
-            catch (Exception)
+            catch (FileNotFoundException)
             {
                 createContainerData();
+            }
+            catch (Exception e)
+            {
+                _isLoadFailed = true;
+                Debug.LogError("[Load report] could not read profile data: " + e.Message);
             }
         }
 

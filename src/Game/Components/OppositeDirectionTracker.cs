@@ -72,14 +72,24 @@ namespace Assets.Source.Game.Components {
         public void subscribe()
         {
             // Static events, so every tracker instance listens to every OppositeDirectionTrigger.
-            OppositeDirectionTrigger.onEnter += () => { IsEnabled = true; };
-            OppositeDirectionTrigger.onExit += () => { IsEnabled = false; };
+            OppositeDirectionTrigger.onEnter += enableTracker;
+            OppositeDirectionTrigger.onExit += disableTracker;
         }
 
         public void unsubscribe()
         {
-            OppositeDirectionTrigger.onEnter -= () => { IsEnabled = true; };
-            OppositeDirectionTrigger.onExit -= () => { IsEnabled = false; };
+            OppositeDirectionTrigger.onEnter -= enableTracker;
+            OppositeDirectionTrigger.onExit -= disableTracker;
+        }
+
+        private void enableTracker()
+        {
+            IsEnabled = true;
+        }
+
+        private void disableTracker()
+        {
+            IsEnabled = false;
         }
     }
 }

@@ -5,7 +5,8 @@ using UnityEngine;
 namespace Assets.Source.Game.Race
 {
     /// <summary>
-    /// Runs the race's scoring: Start creates the four trackers, Update updates them every frame.
+    /// Runs the race's scoring: Start creates the four trackers, Update updates them every frame,
+    /// OnDestroy stops the two that listen to static events.
     /// </summary>
     public class RaceMaster : MonoBehaviour
     {
@@ -68,6 +69,12 @@ namespace Assets.Source.Game.Race
             _highSpeedTracker.updateHighSpeedTracker();
             _oppositeDirectionTracker.updateOppositeDirTracker();
             _overtakesTracker.updateOvertakesTracker();
+        }
+
+        public void OnDestroy()
+        {
+            _oppositeDirectionTracker.unsubscribe();
+            _overtakesTracker.unsubscribe();
         }
     }
 }
