@@ -19,13 +19,12 @@ namespace Assets.Source.DataControl.Traffic  {
         {
             // Cast to byte, so the count is taken modulo 256. An empty list makes the index access
             // throw.
-            byte val = (byte) trafficCars.Count;
+            byte carsCount = (byte) trafficCars.Count;
             // The int overload excludes its upper bound, so every index from 0 to Count-1 can be
             // picked.
-            byte randomVal = (byte) UnityEngine.Random.Range(0, val);
+            byte randomIndex = (byte) UnityEngine.Random.Range(0, carsCount);
 
-            TrafficCar car = trafficCars[randomVal];
-            return car;
+            return trafficCars[randomIndex];
         }
 
         /// <summary>
