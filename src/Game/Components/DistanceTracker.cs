@@ -13,8 +13,8 @@ namespace Assets.Source.Game.Components {
         #region Private properties
         private float _distanceTravelled;
         private float _distanceScore;
-        private float _time;
-        private float _distancePerDeltaTime;
+        private float _deltaTime;
+        private float _distancePerSecond;
         #endregion
 
 
@@ -31,16 +31,16 @@ namespace Assets.Source.Game.Components {
         {
             if (RaceMaster.instance.IsGameOn)
             {
-                _time = Time.deltaTime;
-                _distancePerDeltaTime = GameDataContainer.instance.tilesMoveSpeed;
+                _deltaTime = Time.deltaTime;
+                _distancePerSecond = GameDataContainer.instance.tilesMoveSpeed;
                 // At tilesMoveSpeed 10 and 60 fps, each frame adds 10 × 0.0167, about 0.167 units,
                 // so about 10 units per second.
-                _distanceTravelled += _distancePerDeltaTime * _time;
+                _distanceTravelled += _distancePerSecond * _deltaTime;
                 // Score distance counts only at 60 or more real speed. This threshold is fixed
                 // here, not taken from GamePrefsContainer.
                 if (RaceMaster.instance.playerCarReference != null && RaceMaster.instance.playerCarReference.RealDrivingSpeed >= 60.0f )
                 {
-                    _distanceScore += _distancePerDeltaTime * _time;
+                    _distanceScore += _distancePerSecond * _deltaTime;
                 }
             }
         }
